@@ -55,14 +55,24 @@ namespace DorreFen
             setup();
         }
 
+        //以DorreFen為邊界建立事件，讓位置資訊指向呼叫端，並帶入username
+        private void Log(Level level, string username, string message, Exception ex)
+        {
+            LoggingEvent loggingEvent = new LoggingEvent(typeof(DorreFen), _Log.Logger.Repository, _Log.Logger.Name, level, message, ex);
+            loggingEvent.Properties["username"] = username;
+            _Log.Logger.Log(loggingEvent);
+        }
+
         #region Debug
 
         public void Debug(string username, string message)
         {
+            Log(Level.Debug, username, message, null);
         }
 
         public void Debug(string username, string message, Exception ex)
         {
+            Log(Level.Debug, username, message, ex);
         }
 
         #endregion
@@ -71,10 +81,12 @@ namespace DorreFen
 
         public void Info(string username, string message)
         {
+            Log(Level.Info, username, message, null);
         }
 
         public void Info(string username, string message, Exception ex)
         {
+            Log(Level.Info, username, message, ex);
         }
 
         #endregion
@@ -83,10 +95,12 @@ namespace DorreFen
 
         public void Warn(string username, string message)
         {
+            Log(Level.Warn, username, message, null);
         }
 
         public void Warn(string username, string message, Exception ex)
         {
+            Log(Level.Warn, username, message, ex);
         }
 
         #endregion
@@ -95,10 +109,12 @@ namespace DorreFen
 
         public void Error(string username, string message)
         {
+            Log(Level.Error, username, message, null);
         }
 
         public void Error(string username, string message, Exception ex)
         {
+            Log(Level.Error, username, message, ex);
         }
 
         #endregion
@@ -107,10 +123,12 @@ namespace DorreFen
 
         public void Fatal(string username, string message)
         {
+            Log(Level.Fatal, username, message, null);
         }
 
         public void Fatal(string username, string message, Exception ex)
         {
+            Log(Level.Fatal, username, message, ex);
         }
 
         #endregion
