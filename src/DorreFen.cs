@@ -36,9 +36,13 @@ namespace DorreFen
         private static void setup()
         {
             FileInfo LogFile = new FileInfo("DorreFen.dll.config");
-            // The path is relative, so it resolves against the process's current directory, not
-            // the DLL's folder. When the file is missing, nothing is configured and loadConfig
+            // Looked for in the process's current directory, then in the program's folder, where
+            // the build copies it. When it is in neither, nothing is configured and loadConfig
             // stays false, so every new instance retries.
+            if (!LogFile.Exists)
+            {
+                LogFile = new FileInfo(Path.Combine(AppContext.BaseDirectory, "DorreFen.dll.config"));
+            }
             if (LogFile.Exists)
             {
                 // The flag is set before Configure, so a throw from Configure still leaves it true

@@ -12,13 +12,16 @@ public class DorreFenTests
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
+        string config = Path.Combine(AppContext.BaseDirectory, "DorreFen.dll.config");
+        string aside = Path.Combine(Directory.CreateTempSubdirectory().FullName, "DorreFen.dll.config");
         try
         {
             Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+            File.Move(config, aside);
             new DorreFen.DorreFen(typeof(DorreFenTests)).Info("nobody", "lost");
             Assert.Equal("", output.ToString());
 
-            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            File.Move(aside, config);
             DorreFen.DorreFen log = DorreFen.DorreFen.getDorreFen(typeof(DorreFenTests));
             log.Debug("amy", "m1");
             log.Info("bob", "m2", new ArgumentException("e2"));
@@ -35,12 +38,15 @@ public class DorreFenTests
             Assert.Contains("FATAL DorreFenTests [eve] m5", text);
 
             LogManager.ResetConfiguration();
+            File.Move(config, aside);
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(aside));
             DorreFen.DorreFen.Init();
             log.Warn("fay", "m6");
             Assert.Contains("WARN  DorreFenTests [fay] m6", output.ToString());
         }
         finally
         {
+            if (File.Exists(aside)) File.Move(aside, config);
             Console.SetOut(console);
             Directory.SetCurrentDirectory(folder);
         }
